@@ -1,0 +1,11 @@
+using RT_Shopify_Integration.GraphQL.Models;
+using RT_Shopify_Integration.GraphQL.Models.Result;
+
+
+namespace RT_Shopify_Integration.GraphQL.Models
+{
+    public class InventoryAdjustQuantityData
+    {
+        public InventoryAdjustQuantityResult InventoryAdjustQuantity { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using RT_Shopify_Integration.GraphQL.Models;
+using RT_Shopify_Integration.GraphQL.Models.Nodes;
+using Newtonsoft.Json;
+
+namespace RT_Shopify_Integration.GraphQL.Models.Result
+{
+    public class InventoryBulkToggleActivationResult
+    {
+        public List<InventoryLevelNode> InventoryLevels { get; set; }
+        public List<UserError> UserErrors { get; set; }
+    }
+}
