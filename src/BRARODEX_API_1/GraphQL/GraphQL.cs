@@ -466,6 +466,7 @@ public static string inventoryItemUpdateMutation = @"
 
 namespace RT_Shopify_Integration.GraphQL.Tools
 {
+    using OptionValue = RT_Shopify_Integration.GraphQL.Models.Input.OptionValue;
     #region INPUT
 
     public class OptionValueComparer : IEqualityComparer<OptionValue>
