@@ -194,7 +194,7 @@ namespace  RT_Shopify_Integration
                     {
                         foreach (var error in setQuantitiesResponse.Data.InventorySetQuantities.UserErrors)
                         {
-                            log += $"{Environment.NewLine}Error Field: {error.Field}, Message: {error.Message}";
+                            log += $"{Environment.NewLine}Error Field: {string.Join(".", error.Field ?? new List<string>())}, Message: {error.Message}";
                         }
                     }
                 }
