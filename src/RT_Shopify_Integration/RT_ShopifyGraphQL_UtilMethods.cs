@@ -23,7 +23,7 @@ namespace  RT_Shopify_Integration
                 Query =  RT_Shopify_Integration.GraphQL.Queries.GetLocationsQuery
             };
             var response = await  RT_Shopify_Integration.GraphQL.DataService.RunGQLMutationAsync(graphQLRequest, shopifyClient);
-            var parsedResponse = Newtonsoft.Json.JsonConvert.DeserializeObject<GetLocationsResponse>(response);
+            var parsedResponse = response.StartsWith("Error:") ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<GetLocationsResponse>(response);
             if (parsedResponse != null && parsedResponse.Data != null && parsedResponse.Data.Locations != null)
             {
                 return parsedResponse.Data.Locations.Edges.Select(edge => edge.Node).ToList();

@@ -1,11 +1,13 @@
 // Stand-in for the Shopify Admin GraphQL API, written for this project.
 // Start: dotnet run --project stubs/ShopifyAdmin -- --urls http://127.0.0.1:5080 --AccessToken shpat_test
-// It answers POST /admin/api/{version}/graphql.json for the token in its AccessToken setting.
+// It answers POST /admin/api/{version}/graphql.json for the token in its AccessToken setting,
+// and 400 Bad Request for a body that isn't valid JSON.
 using System;
 using System.IO;
+using System.Text.Json;
 using GraphQL;
-using GraphQL.NewtonsoftJson;
 using GraphQL.Resolvers;
+using GraphQL.SystemTextJson;
 using GraphQL.Transport;
 using GraphQL.Types;
 using Microsoft.AspNetCore.Builder;
@@ -31,7 +33,15 @@ namespace ShopifyAdmin
             {
                 if (http.Request.Headers["X-Shopify-Access-Token"] != accessToken)
                     return Results.Unauthorized();
-                var request = serializer.Deserialize<GraphQLRequest>(await new StreamReader(http.Request.Body).ReadToEndAsync());
+                GraphQLRequest request;
+                try
+                {
+                    request = serializer.Deserialize<GraphQLRequest>(await new StreamReader(http.Request.Body).ReadToEndAsync());
+                }
+                catch (JsonException)
+                {
+                    return Results.BadRequest(); // the body must be strict JSON: no raw newlines or lone backslashes in strings
+                }
                 var result = await new DocumentExecuter().ExecuteAsync(options =>
                 {
                     options.Schema = schema;

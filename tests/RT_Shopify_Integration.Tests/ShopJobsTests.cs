@@ -4,12 +4,14 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using RT2_5.Models;
 using RT2_5.Models.Interfaces;
 using RT2_5.Models.Unmapped;
 using RT_Shopify_Integration;
 using RT_Shopify_Integration.GraphQL;
+using RT_Shopify_Integration.GraphQL.Models.Input;
 using Xunit;
 
 public class ShopJobsTests : IClassFixture<ShopServer>
@@ -25,6 +27,15 @@ public class ShopJobsTests : IClassFixture<ShopServer>
 
         Assert.Equal(Enumerable.Range(1001, 13).Select(id => $"gid://shopify/Product/{id}"), products.Select(p => p.Id));
         Assert.Equal(("Classic Denim Jeans", "<p>Straight leg, mid rise.</p>"), (products[0].Title, products[0].DescriptionHtml));
+    }
+
+    [Fact]
+    public async Task ProductsAndLocations_FailWithTheirOwnMessageOnErrorStatus()
+    {
+        var products = await Assert.ThrowsAsync<Exception>(() => DataService.GetAllProductsPaged(server.Client("wrong")));
+        Assert.Equal("Failed to fetch products. Error: Unauthorized", products.Message);
+        var locations = await Assert.ThrowsAsync<Exception>(() => ShopifyGraphQL_Util.FetchLocationsFromShopifyAsync(server.Client("wrong")));
+        Assert.Equal("Failed to fetch locations.", locations.Message);
     }
 
     [Fact]
@@ -103,12 +114,23 @@ public class ShopJobsTests : IClassFixture<ShopServer>
     }
 
     [Fact]
-    public async Task RunGQLQueryNoError_SendsMultiLineQuery()
+    public async Task RunGQLQueryNoError_SendsMultiLineAndEscapedQuery()
     {
         var body = await DataService.RunGQLQueryNoError(Queries.GetFirst10, server.Client());
 
         Assert.Equal(10, JObject.Parse(body)["data"]["products"]["edges"].Count());
         Assert.Equal(body, await DataService.SendGraphqlRequest(Queries.GetFirst10, server.Client()));
+        Assert.Equal(body, await DataService.RunGQLQueryAsync(Queries.GetFirst10, server.Client()));
+
+        var escaped = await DataService.RunGQLQueryNoError(
+            "{ orders(first: 5, query: \"created_at:>'2026-11-30' tag:\\\"vip\\\"\") { edges { node { id } } } }", server.Client());
+        Assert.Equal("gid://shopify/Order/9004", (string)JObject.Parse(escaped)["data"]["orders"]["edges"].Single()["node"]["id"]);
+    }
+
+    [Fact]
+    public void Variant_SerializesTaxableFalse()
+    {
+        Assert.Equal("{\"taxable\":false}", JsonConvert.SerializeObject(new Variant { Taxable = false }));
     }
 
     [Fact]

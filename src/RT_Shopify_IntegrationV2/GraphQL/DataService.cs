@@ -71,7 +71,7 @@ namespace RT_Shopify_Integration.GraphQL
         {
             HttpClient client = shopifyClient.Client;
 
-            string payload = "{\"query\": \"" + graphqlQuery.Replace("\"", "\\\"") + "\"}"; // Escape quotes
+            string payload = JsonConvert.SerializeObject(new { query = graphqlQuery }); // Escape quotes, backslashes and newlines
             StringContent requestContent = new StringContent(payload, Encoding.UTF8, "application/json");
             HttpResponseMessage response = await client.PostAsync("", requestContent);
             if (response.IsSuccessStatusCode)
@@ -130,7 +130,7 @@ namespace RT_Shopify_Integration.GraphQL
             try
             {
                 HttpClient client = shopifyClient.Client;
-                string payload = "{\"query\": \"" + graphqlQuery.Replace("\"", "\\\"") + "\"}"; // Escape quotes
+                string payload = JsonConvert.SerializeObject(new { query = graphqlQuery }); // Escape quotes, backslashes and newlines
                 StringContent requestContent = new StringContent(payload, Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await client.PostAsync("", requestContent);
 
@@ -189,6 +189,8 @@ namespace RT_Shopify_Integration.GraphQL
             {
                 // Fetch a page of products using the cursor
                 string jsonResponse = await FetchProductsPagedAsync(shopifyClient, lastCursor);
+                if (jsonResponse.StartsWith("Error:"))
+                    throw new Exception("Failed to fetch products. " + jsonResponse);
                 ProductsPage productsPage = ParseProductsPage(jsonResponse);
 
                 // Append retrieved products to the aggregate list

@@ -45,7 +45,7 @@ namespace RT_Shopify_Integration.GraphQL.Models.Input
         [JsonProperty("barcode", DefaultValueHandling = DefaultValueHandling.Ignore, NullValueHandling = NullValueHandling.Ignore)]
         public string Barcode { get; set; }
         [JsonProperty("taxable", DefaultValueHandling = DefaultValueHandling.Ignore, NullValueHandling = NullValueHandling.Ignore)]
-        public bool Taxable { get; set; }
+        public bool? Taxable { get; set; }
         [JsonProperty("inventory_policy", NullValueHandling = NullValueHandling.Ignore)]
         public string InventoryPolicy { get; set; }
     }
