@@ -84,7 +84,7 @@ namespace RT_Shopify_Integration.GraphQL
             }
         }
 
-        // ✅ 1️⃣ RunGQLQueryNoError_GPT — POST + ShopifyClient
+        // RunGQLQueryNoError_GPT — POST + ShopifyClient
         public static async Task<string> RunGQLQueryNoError_GPT(string gql, object vars, ShopifyClient shopifyClient)
         {
             HttpClient client = shopifyClient.Client;
@@ -103,7 +103,7 @@ namespace RT_Shopify_Integration.GraphQL
 
 
 
-        // ✅ 2️⃣ RunGQLQueryAsync — WITH logging
+        // RunGQLQueryAsync — WITH logging
         public static async Task<string> RunGQLQueryAsync(
         string graphqlQuery,
         ShopifyClient shopifyClient,
@@ -122,7 +122,7 @@ namespace RT_Shopify_Integration.GraphQL
             }
         }
 
-        // ✅ 3️⃣ RunGQLQueryAsync — WITHOUT logging, but uses ShopifyClient
+        // RunGQLQueryAsync — WITHOUT logging, but uses ShopifyClient
         // Overload RunGQLQueryAsync function for ShopifyClient
 
         public static async Task<string> RunGQLQueryAsync(string graphqlQuery, ShopifyClient shopifyClient)
