@@ -168,8 +168,7 @@ namespace RT_Shopify_Integration.GraphQL
             if (response.IsSuccessStatusCode)
             {
                 // Return the raw JSON response
-                string jsonResponse = await response.Content.ReadAsStringAsync();
-                return jsonResponse;
+                return await response.Content.ReadAsStringAsync();
             }
             else
             {

@@ -68,10 +68,7 @@ namespace  RT_Shopify_Integration.Helpers
 
                 if (!SemanticAliases.TryGetValue(normalizedName, out var role))
                 {
-                    var warning =
-                        $"Unmapped Shopify option '{option.Name}' = '{value}'.";
-
-                    result.Warnings.Add(warning);
+                    result.Warnings.Add($"Unmapped Shopify option '{option.Name}' = '{value}'.");
 
                     continue;
                 }
@@ -88,11 +85,9 @@ namespace  RT_Shopify_Integration.Helpers
                         }
                         else if (!string.Equals(result.Size1, value, StringComparison.OrdinalIgnoreCase))
                         {
-                            var warning =
+                            result.Warnings.Add(
                                 $"Multiple primary dimension values found. " +
-                                $"Existing Size1='{result.Size1}', new='{value}' from '{option.Name}'.";
-
-                            result.Warnings.Add(warning);
+                                $"Existing Size1='{result.Size1}', new='{value}' from '{option.Name}'.");
                         }
 
                         break;
@@ -104,11 +99,9 @@ namespace  RT_Shopify_Integration.Helpers
                         }
                         else if (!string.Equals(result.Size2, value, StringComparison.OrdinalIgnoreCase))
                         {
-                            var warning =
+                            result.Warnings.Add(
                                 $"Multiple secondary dimension values found. " +
-                                $"Existing Size2='{result.Size2}', new='{value}' from '{option.Name}'.";
-
-                            result.Warnings.Add(warning);
+                                $"Existing Size2='{result.Size2}', new='{value}' from '{option.Name}'.");
                         }
 
                         break;
